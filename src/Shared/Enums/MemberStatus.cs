@@ -1,0 +1,10 @@
+namespace MembershipPortal.Shared.Enums;
+
+/// <summary>
+/// Whether a member is active.
+/// </summary>
+public enum MemberStatus
+{
+    Active,
+    Inactive
+}
