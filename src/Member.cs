@@ -128,7 +128,7 @@ public class Member : SoftDeletableEntity
                 return RenewalStatus.RenewalApproved;
 
             // Check for expiring soon (within next 30 days)
-            if (ExpiryDate <= DateTime.Today.AddDays(30))
+            if (ExpiryDate >= DateTime.Today && ExpiryDate <= DateTime.Today.AddDays(30))
                 return RenewalStatus.ExpiringSoon;
 
             // Default state

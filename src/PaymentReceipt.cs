@@ -16,8 +16,8 @@ public class PaymentReceipt
         SetPaymentId(paymentId);
         SetMemberId(memberId);
         SetGeneratedById(generatedById);
-        // Uses local time, whereas payment-date checks elsewhere compare against UTC.
-        ReceiptGeneratedAt = DateTime.Now;
+        // UTC, as the payment-date checks elsewhere compare against UTC.
+        ReceiptGeneratedAt = DateTime.UtcNow;
     }
 
     public Guid Id { get; set; }

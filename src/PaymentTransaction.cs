@@ -167,8 +167,8 @@ public class PaymentTransaction : AuditableEntity
         // second call instead of issuing two receipts.
         Status = PaymentStatus.Approved;
         ApprovedById = approvedById;
-        // This is local time, while RenewalDate and PaymentDate are validated against UtcNow.
-        ApprovalDate = DateTime.Now;
+        // UTC, as RenewalDate and PaymentDate are validated against UtcNow.
+        ApprovalDate = DateTime.UtcNow;
 
         // The receipt is returned but not attached to PaymentReceipt; the caller must persist it.
         var receipt = new PaymentReceipt(Id, MemberId, approvedById);

@@ -38,6 +38,7 @@ public class MemberTests
     [Theory]
     [InlineData(null, null, 0, RenewalStatus.NotRenewed)]
     [InlineData(10, null, 0, RenewalStatus.ExpiringSoon)]
+    [InlineData(-10, null, 0, RenewalStatus.NotRenewed)]
     [InlineData(60, null, 0, RenewalStatus.NotRenewed)]
     [InlineData(60, PaymentStatus.Pending, 0, RenewalStatus.PendingRenewal)]
     [InlineData(60, PaymentStatus.Approved, 0, RenewalStatus.RenewalApproved)]

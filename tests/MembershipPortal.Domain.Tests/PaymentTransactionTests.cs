@@ -26,7 +26,7 @@ public class PaymentTransactionTests
 
         payment.Approve(_treasurerId);
         Assert.Equal((PaymentStatus.Approved, _treasurerId), (payment.Status, payment.ApprovedById));
-        Assert.NotNull(payment.ApprovalDate);
+        Assert.Equal(DateTimeKind.Utc, payment.ApprovalDate?.Kind);
 
         var rejected = NewPayment();
         rejected.Reject("Cheque bounced");
@@ -43,6 +43,7 @@ public class PaymentTransactionTests
 
         Assert.Equal((payment.Id, _memberId, _treasurerId), (receipt.PaymentTransactionId, receipt.MemberId, receipt.GeneratedById));
         Assert.Equal("https://portal.example.org/receipts/1.pdf", receipt.ReceiptUrl);
+        Assert.Equal(DateTimeKind.Utc, receipt.ReceiptGeneratedAt.Kind);
     }
 
     [Fact]
