@@ -11,7 +11,7 @@ public class ApplicationUser : IdentityUser<Guid>
 {
     public string Name { get; set; } = string.Empty;
     /// <summary>
-    /// Uses UTC, unlike the local-time stamps set on receipts and squad assignments.
+    /// Uses UTC, as receipts do; squad assignments are stamped in local time.
     /// </summary>
     public DateTime CreatedAt { get; set; } = DateTime.UtcNow;
     public bool IsActive { get; set; } = true;
