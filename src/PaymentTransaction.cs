@@ -171,9 +171,7 @@ public class PaymentTransaction : AuditableEntity
         ApprovalDate = DateTime.UtcNow;
 
         // The receipt is returned but not attached to PaymentReceipt; the caller must persist it.
-        var receipt = new PaymentReceipt(Id, MemberId, approvedById);
-
-        return receipt;
+        return new PaymentReceipt(Id, MemberId, approvedById);
     }
 
     /// <summary>
